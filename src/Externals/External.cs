@@ -6,8 +6,6 @@ namespace CalneVo.Externals
     using Newtonsoft.Json;
     using ExternalData;
     using RaceLib;
-    using Newtonsoft.Json.Converters;
-    using System.Collections;
 
 
     public class aircraft_retire_Request : ExternalData.IRequest
